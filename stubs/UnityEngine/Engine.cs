@@ -95,7 +95,7 @@ namespace UnityEngine {
 
 		public Transform transform;
 
-		internal List<Component> components = new List<Component>();
+		public List<Component> components = new List<Component>();
 
 		// Every new object joins the scene.
 		public GameObject (string name) {
