@@ -8,6 +8,9 @@ public static class GameScene {
 
 	public static readonly string[] panels = { "winUI", "loseUI", "lockedUI", "mainMenuUI", "optionsMM", "unlockMM", "nextLC", "unlockLC" };
 
+	// The achievement icons, named as their PlayerPrefs keys.
+	public static readonly string[] icons = { "Easy1", "Easy2", "Easy3", "Easy4", "Medium1", "Medium2", "Medium3", "Medium4", "Hard1", "Hard2", "Hard3", "Hard4", "Credits1", "Credits2" };
+
 	public static void Load () {
 	
 		Engine.Clear();
@@ -83,7 +86,7 @@ public static class GameScene {
 		Make("Sound").AddComponent<Image>().sprite = game.soundON;
 		Make("Music").AddComponent<Image>().sprite = game.musicON;
 		
-		foreach(string icon in new[] { "Easy", "Medium", "Hard" }.SelectMany(d => new[] { d + 1, d + 2, d + 3, d + 4 }).Concat(new[] { "Credits1", "Credits2" })) {
+		foreach(string icon in icons) {
 		
 			Make(icon).AddComponent<Image>().sprite = new Sprite("lockedIcon");
 			

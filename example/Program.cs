@@ -59,7 +59,7 @@ public static class Program {
 	}
 
 	// Clicks the button wired to a public method of a script on GameManager.
-	static void Click (string name) {
+	public static void Click (string name) {
 	
 		GameObject manager = GameObject.Find("GameManager");
 		MonoBehaviour script = manager.components.OfType<MonoBehaviour>().FirstOrDefault(s => s.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes) != null);
