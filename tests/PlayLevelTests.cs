@@ -23,5 +23,10 @@ public class PlayLevelTests : SceneTest {
 		Assert.Equal("Coins : " + game.score, Find<Text>("CoinsText").text);
 		Assert.True(music.isPlaying && music.clip.name == "winMelody");
 		
+		// A new start forgets the last tap: the player stays at the bottom of the screen.
+		game.ActivateGame();
+		Run(50);
+		Assert.Equal(Camera.main.transform.position.y - 7, player.transform.position.y, 0.2);
+		
 	}
 }
