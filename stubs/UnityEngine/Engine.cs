@@ -213,13 +213,13 @@ namespace UnityEngine {
 	// The engine's own part, for the host and the tests.
 	public static class Engine {
 
-		public const float frameTime = 0.02f;
+		internal const float frameTime = 0.02f;
 
 		public static List<GameObject> scene = new List<GameObject>();
 
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-		public static List<GameObject> Live () {
+		internal static List<GameObject> Live () {
 		
 			return scene.Where(o => o.activeSelf).ToList();
 			
