@@ -30,8 +30,7 @@ public class LevelsAndAchievementsTests : SceneTest {
 	
 		foreach(string icon in GameScene.icons) {
 		
-			GameScene.Load();
-			Engine.Frame();
+			Load();
 			AchievementsManagerScript achievements = Find<AchievementsManagerScript>("GameManager");
 			
 			if(icon.StartsWith("Credits")) Program.Click("Unlock" + icon);

@@ -37,7 +37,7 @@ public class PlayerCollisionTests : SceneTest {
 		Assert.Equal(after, game.score);
 		Assert.Equal(over, game.loseUI.activeSelf);
 		Assert.Equal("coinedEnemy2", bird.GetComponent<SpriteRenderer>().sprite.name);
-		SpriteRenderer face = GameObject.Find("Face").GetComponent<SpriteRenderer>();
+		SpriteRenderer face = Find<SpriteRenderer>("Face");
 		Run(20);
 		Assert.Equal("hurtFace", face.sprite.name);
 		Run(10);
@@ -54,7 +54,7 @@ public class PlayerCollisionTests : SceneTest {
 		game.backgroundShouldMove = false;
 		Touch(GameObject.FindGameObjectsWithTag("Bird").Single());
 		Assert.Equal(3, game.score);
-		Assert.Equal("normalFace", GameObject.Find("Face").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal("normalFace", Find<SpriteRenderer>("Face").sprite.name);
 		
 	}
 
@@ -69,15 +69,14 @@ public class PlayerCollisionTests : SceneTest {
 		Program.Click("Level" + chosenLevel);
 		game.ActivateGame();
 		game.score = score;
-		GameObject top = GameObject.Find("TopBG");
-		Touch(top);
+		Touch(level.topBG);
 		string[] earned = GameScene.icons.Where(key => PlayerPrefs.GetInt(key) == 1).ToArray();
 		Assert.Equal(score > 9 ? new[] { difficulty + chosenLevel } : new string[0], earned);
 		Assert.True(game.winUI.activeSelf);
 		
 		game.winUI.SetActive(false);
-		Touch(GameObject.Find("BotBG"));
-		Touch(top);
+		Touch(level.botBG);
+		Touch(level.topBG);
 		Assert.False(game.winUI.activeSelf);
 		
 	}

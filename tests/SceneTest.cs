@@ -10,6 +10,13 @@ public class SceneTest {
 
 	public SceneTest () {
 	
+		Load();
+		
+	}
+
+	// Lays out the scene afresh and runs its first frame.
+	protected void Load () {
+	
 		Random.InitState(1);
 		GameScene.Load();
 		Engine.Frame();
