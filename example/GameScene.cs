@@ -43,7 +43,7 @@ public static class GameScene {
 		}
 		
 		GameObject player = Make("Player", 0, -8);
-		player.AddComponent<TapToMove>();
+		player.AddComponent<TapToMove>().speed = 8;
 		PlayerCollision collision = Fill(player.AddComponent<PlayerCollision>());
 		player.AddComponent<BoxCollider>();
 		collision.face = Art("Face", 0, -8);

@@ -3,25 +3,16 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class TapToMoveTests {
+public class TapToMoveTests : SceneTest {
 
 	[Fact]
 	public void ATapMovesThePlayerTowardTheTappedPointAtItsSpeedAndStopsThere () {
 	
-		Engine.Clear();
-		GameObject camera = new GameObject("Main Camera");
-		camera.tag = "MainCamera";
-		camera.AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
-		GameObject player = new GameObject("Player");
-		player.transform.position = new Vector3(0, -8, 0);
-		player.AddComponent<TapToMove>().speed = 8;
-		Engine.Frame();
-		
-		// Pixel (480, 400) is world (6, 0): 10 units away, 0.16 a frame.
+		// Pixel (480, 400) is world (6, 0), from (0, -7) on the scene's first frame: 0.16 a frame on Easy.
 		Engine.Tap(480, 400);
-		Assert.Equal("(0.10, -7.87, 0.00)", player.transform.position.ToString());
+		Assert.Equal("(0.10, -6.88, 0.00)", player.transform.position.ToString());
 		
-		for(int i = 0; i < 70; i++) Engine.Frame();
+		Run(70);
 		Assert.Equal(new Vector3(6, 0, 0), player.transform.position);
 		
 	}
